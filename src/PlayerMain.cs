@@ -1407,6 +1407,12 @@ public class PlayerMain : MonoBehaviour
         Camera.main.fieldOfView = 80;
     }
 
+    IEnumerator WaitForEndCameraSize()
+    {
+        yield return new WaitForSeconds(0.1f);
+        Camera.main.orthographicSize = 20;
+    }
+
     IEnumerator WaitForCameraActionMinus()
     {
         yield return new WaitForSeconds(0.1f);

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// Looked up by type only; nothing more is asked of it.
+public class FabOpen : MonoBehaviour
+{
+}
