@@ -203,7 +203,7 @@ public class PlayerMain : MonoBehaviour
 
         TryAgainLevel1.SetActive(false);
         TrollEnemy = GetComponentInParent<TrollWarlord>();
-        TrollBoss = GetComponentInParent<TrollKing>();
+        TrollBoss = BOSS.GetComponent<TrollKing>();
     }
 	
 	// Update is called once per frame
@@ -1553,7 +1553,10 @@ public class PlayerMain : MonoBehaviour
             TryAgainLevel1.SetActive(true);
 
             Destroy(AttackButton);
-            TrollBoss.Speed = 0;
+            if (TrollBoss != null)
+            {
+                TrollBoss.Speed = 0;
+            }
             myAnimator.SetTrigger("Dead");
         }
     }

@@ -95,8 +95,8 @@ public class PlayerMain_Level2 : MonoBehaviour
 
         //Button On-OFF Config
         ButtonConfigs();
-        //Boss Die
-        if (PlayerMainScript.CurrentHealth == 0)
+        //Boss Die, once it is awake
+        if (PlayerMainScript.CurrentHealth == 0 && BossEnemy.activeSelf)
         {
             FindObjectOfType<MainEnemy>().GetComponent<Animator>().SetTrigger("BossDie");
             FindObjectOfType<MainEnemy>().GetComponent<AudioSource>().Stop();

@@ -240,7 +240,7 @@ public class PlayerMain_Level3 : MonoBehaviour
 
     }
 
-    private void OnTriggerExit(Collider2D other)
+    private void OnTriggerExit2D(Collider2D other)
     {
         //Bomb Statement
         if (other.gameObject.tag == "TNT")
