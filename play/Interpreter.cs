@@ -299,6 +299,7 @@ public class Interpreter
         output.WriteLine(n + "tag " + o.tag + ", layer " + LayerMask.LayerToName(o.layer) + ", active " + Format(o.activeSelf));
         output.WriteLine(n + "position " + Format(o.transform.position) + ", scale " + Format(o.transform.localScale)
             + ", parent " + (o.transform.parent == null ? "none" : o.transform.parent.gameObject.name));
+        output.WriteLine(n + "components " + string.Join(", ", o.components.Select(c => c.GetType().Name)));
         foreach (Component c in o.components)
         {
             if (c is MonoBehaviour)
