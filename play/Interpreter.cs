@@ -296,7 +296,7 @@ public class Interpreter
     private void Show(GameObject o)
     {
         string n = o.name + ": ";
-        output.WriteLine(n + "tag " + o.tag + ", layer " + LayerMask.LayerToName(o.layer) + ", active " + Format(o.activeSelf));
+        output.WriteLine(n + "active " + Format(o.activeSelf) + ", tag " + o.tag + ", layer " + LayerMask.LayerToName(o.layer));
         output.WriteLine(n + "position " + Format(o.transform.position) + ", scale " + Format(o.transform.localScale)
             + ", parent " + (o.transform.parent == null ? "none" : o.transform.parent.gameObject.name));
         output.WriteLine(n + "components " + string.Join(", ", o.components.Select(c => c.GetType().Name)));

@@ -39,18 +39,17 @@ public static class SceneBuilder
         camera.AddComponent<Camera>();
         camera.AddComponent<CameraTracksPlayer>();
 
-        GameObject player = Spawn("Player", scripts.Select(ScriptType), false);
+        GameObject arrow = Create("Bicak", new[] { typeof(Bicak) }, true);
+        arrow.tag = "Arrow";
+        SetField(arrow.GetComponent<Bicak>(), "speed", 20f);
+        Host.KeepOutOfScene(arrow);
+
+        GameObject player = Create("Player", scripts.Select(ScriptType), false);
         player.tag = "Player";
         player.AddComponent<UnityEngine.UI.Text>();
         SetField(player.GetComponent<PlayerMain>(), "Hiz", 10f);
         SetField(player.GetComponent<PlayerMain>(), "ziplamaKuvveti", 1000f);
-
-        GameObject arrow = Spawn("Bicak", new[] { typeof(Bicak) }, true);
-        arrow.tag = "Arrow";
-        SetField(arrow.GetComponent<Bicak>(), "speed", 20f);
-        Host.KeepOutOfScene(arrow);
         SetField(player.GetComponent<PlayerMain>(), "bicakPrefab", arrow);
-
         Fill(player);
         string back = index == 5 ? "Level2Back" : index == 9 ? "Level4Back" : index == 11 ? "Level5Back" : null;
         if (back != null)
@@ -69,6 +68,13 @@ public static class SceneBuilder
     /// their empty inspector fields filled with placeholders.</summary>
     public static GameObject Spawn(string name, IEnumerable<Type> scripts, bool trigger)
     {
+        GameObject o = Create(name, scripts, trigger);
+        Fill(o);
+        return o;
+    }
+
+    private static GameObject Create(string name, IEnumerable<Type> scripts, bool trigger)
+    {
         GameObject o = new GameObject(name);
         o.AddComponent<Rigidbody2D>();
         o.AddComponent<Collider2D>().isTrigger = trigger;
@@ -78,7 +84,6 @@ public static class SceneBuilder
         {
             o.AddComponent(script);
         }
-        Fill(o);
         return o;
     }
 

@@ -12,9 +12,9 @@ public class Level1Tests
         Assert.Contains("Health[3]: Image enabled false", output);
         Assert.Contains("Player: Text \"0\"", output);
         Assert.Contains("PlayerMain.CurrentHealth = 100", output);
-        Assert.Contains("TryAgainLevel1: tag Untagged, layer Default, active false", output);
-        Assert.Contains("BOSS: tag Untagged, layer BOSS, active false", output);
-        Assert.Contains("text1: tag Untagged, layer Default, active false", output);
+        Assert.Contains("TryAgainLevel1: active false", output);
+        Assert.Contains("BOSS: active false, tag Untagged, layer BOSS", output);
+        Assert.Contains("text1: active false", output);
     }
 
     [Fact]
@@ -65,7 +65,7 @@ show Bicak(Clone)
 send Player ArrowCount
 show Player");
         Assert.Contains("PlayerMain.ArrowLeft = 10", output);
-        Assert.Contains("AttackButton: tag Untagged, layer Default, active true", output);
+        Assert.Contains("AttackButton: active true", output);
         Assert.Contains("Bicak(Clone): Rigidbody2D velocity (20, 0)", output);
         Assert.Contains("PlayerMain.ArrowLeft = 9", output);
     }
@@ -81,8 +81,8 @@ show Player");
     public void TheAttackButtonHidesWithNoArrowsLeft()
     {
         string output = Play.Run("load 3\nstep\nset Player.ArrowLeft 1\nstep\nshow AttackButton\nset Player.ArrowLeft 0\nstep\nshow AttackButton");
-        Assert.Contains("AttackButton: tag Untagged, layer Default, active true", output);
-        Assert.Contains("AttackButton: tag Untagged, layer Default, active false", output);
+        Assert.Contains("AttackButton: active true", output);
+        Assert.Contains("AttackButton: active false", output);
     }
 
     [Fact]
@@ -133,10 +133,10 @@ press BuyWine
 step
 show Player
 show Wine");
-        Assert.Contains("Text7: tag Untagged, layer Default, active true", output);
-        Assert.Contains("BuyWineButton: tag Untagged, layer Default, active true", output);
-        Assert.Contains("DontBuyWine: tag Untagged, layer Default, active true", output);
-        Assert.Contains("JumpButton: tag Untagged, layer Default, active false", output);
+        Assert.Contains("Text7: active true", output);
+        Assert.Contains("BuyWineButton: active true", output);
+        Assert.Contains("DontBuyWine: active true", output);
+        Assert.Contains("JumpButton: active false", output);
         Assert.Contains("PlayerMain.CurrentHealth = 100", output);
         Assert.Contains("PlayerMain.Skor = 5", output);
         Assert.Contains("no object named Wine", output);
@@ -149,10 +149,10 @@ show Wine");
         Assert.Contains("no object named BuyWineButton", refused);
         Assert.Contains("no object named DontBuyWine", refused);
         string poor = Play.Run("load 3\nstep\nset Player.Skor 10\nspawn woman tag=HealthWoman trigger\ntouch Player woman\nstep 2\nshow BuyWineButton\nshow DontBuyWine");
-        Assert.Contains("BuyWineButton: tag Untagged, layer Default, active false", poor);
-        Assert.Contains("DontBuyWine: tag Untagged, layer Default, active false", poor);
+        Assert.Contains("BuyWineButton: active false", poor);
+        Assert.Contains("DontBuyWine: active false", poor);
         string broke = Play.Run("load 3\nstep\nset Player.Skor 1\nspawn serve tag=WineServe trigger\ntouch Player serve\nstep\nshow Text8");
-        Assert.Contains("Text8: tag Untagged, layer Default, active true", broke);
+        Assert.Contains("Text8: active true", broke);
     }
 
     [Fact]
@@ -199,7 +199,7 @@ step
 show Player");
         Assert.Contains("PlayerMain.Dead = true", output);
         Assert.Contains("PlayerMain.Hiz = 0", output);
-        Assert.Contains("TryAgainLevel1: tag Untagged, layer Default, active true", output);
+        Assert.Contains("TryAgainLevel1: active true", output);
         Assert.Contains("no object named AttackButton", output);
         Assert.Contains("scene 3 loaded", output);
         Assert.Contains("PlayerMain.Hiz = 10", output);
@@ -213,7 +213,7 @@ show Player");
         Assert.Contains("PlayerMain.CurrentHealth = 0", trap);
         string boss = Play.Run("load 3\nstep\nset BOSS.active true\ntouch Player BOSS\nstep 2\nshow Player\nshow TryAgainLevel1");
         Assert.Contains("PlayerMain.Dead = true", boss);
-        Assert.Contains("TryAgainLevel1: tag Untagged, layer Default, active true", boss);
+        Assert.Contains("TryAgainLevel1: active true", boss);
     }
 
     [Fact]
@@ -267,19 +267,19 @@ step 499
 show text1
 step
 show text1");
-        Assert.Contains("text1: tag Untagged, layer Default, active true", output);
+        Assert.Contains("text1: active true", output);
         Assert.Contains("Player: AudioSource playing true", output);
         Assert.Contains("no object named text1", output);
-        Assert.Equal(2, output.Split("text1: tag").Length - 1);
+        Assert.Equal(2, output.Split("text1: active").Length - 1);
     }
 
     [Fact]
     public void Text6NeedsTheOpal()
     {
         string without = Play.Run("load 3\nspawn sign tag=Text6 trigger\ntouch Player sign\nstep\nshow text6");
-        Assert.Contains("text6: tag Untagged, layer Default, active false", without);
+        Assert.Contains("text6: active false", without);
         string with = Play.Run("load 3\nstep\nset OpalTaken.active true\nspawn sign tag=Text6 trigger\ntouch Player sign\nstep\nshow text6");
-        Assert.Contains("text6: tag Untagged, layer Default, active true", with);
+        Assert.Contains("text6: active true", with);
     }
 
     [Fact]
@@ -322,10 +322,10 @@ leave Player sign
 step
 show ArrowItem
 show OpalTaken");
-        Assert.Contains("OpalTaken: tag Untagged, layer Default, active true", output);
+        Assert.Contains("OpalTaken: active true", output);
         Assert.Contains("no object named Opal", output);
-        Assert.Contains("ArrowItem: tag Untagged, layer Default, active true", output);
-        Assert.Contains("OpalTaken: tag Untagged, layer Default, active false", output);
+        Assert.Contains("ArrowItem: active true", output);
+        Assert.Contains("OpalTaken: active false", output);
     }
 
     [Fact]
@@ -350,13 +350,13 @@ show blastanim
 show PressButton
 step 75
 show PressButton");
-        Assert.Contains("PressButton: tag Untagged, layer Default, active true", output);
-        Assert.Contains("PressButtonAnim: tag Untagged, layer Default, active true", output);
-        Assert.Contains("PressButtonBack: tag Untagged, layer Default, active true", output);
+        Assert.Contains("PressButton: active true", output);
+        Assert.Contains("PressButtonAnim: active true", output);
+        Assert.Contains("PressButtonBack: active true", output);
         Assert.Contains("no object named fabdestroy", output);
         Assert.Contains("no object named DestroyKanon", output);
         Assert.Contains("no object named Bone22", output);
-        Assert.Contains("blastanim: tag Untagged, layer Default, active true", output);
+        Assert.Contains("blastanim: active true", output);
         Assert.Contains("PlayerMain.shake_intensity = 0.29", output);
         Assert.Contains("no object named blastanim", output);
         Assert.Contains("no object named PressButton", output);
@@ -379,8 +379,8 @@ step 5
 show MainCamera");
         Assert.Contains("ScareCrowTrig: Collider2D isTrigger true", output);
         Assert.Contains("no object named DestroyStoneRopes", output);
-        Assert.Contains("StoneForEnemy: tag Untagged, layer Default, active true", output);
-        Assert.Contains("FireballSpawner: tag Untagged, layer Default, active false", output);
+        Assert.Contains("StoneForEnemy: active true", output);
+        Assert.Contains("FireballSpawner: active false", output);
         Assert.Contains("FireballStop: Animator enabled false", output);
         Assert.Contains("PlayerMain.shake_intensity = 0.29", output);
         Assert.Contains("fieldOfView 80", output);
@@ -410,10 +410,10 @@ step 374
 show
 step
 show");
-        Assert.Contains("AnahtarEnemy: tag Untagged, layer Default, active true", output);
-        Assert.Contains("StonePiece: tag Untagged, layer Default, active true", output);
-        Assert.Contains("AnahtarAktif: tag Untagged, layer Default, active true", output);
-        Assert.Contains("KeySuccessText: tag Untagged, layer Default, active true", output);
+        Assert.Contains("AnahtarEnemy: active true", output);
+        Assert.Contains("StonePiece: active true", output);
+        Assert.Contains("AnahtarAktif: active true", output);
+        Assert.Contains("KeySuccessText: active true", output);
         Assert.Contains("PlayerMain.Hiz = 0", output);
         Assert.Contains("scene 3, time", output);
         Assert.Matches("(?s)scene 3, time .*\nscene 4 loaded: no script of this project is in it, the scene stays empty\nscene 4, time [0-9.]+, no camera\n$", output);
@@ -430,7 +430,7 @@ touch Player exit
 step 400
 show KeySuccessText
 show Player");
-        Assert.Contains("KeySuccessText: tag Untagged, layer Default, active false", output);
+        Assert.Contains("KeySuccessText: active false", output);
         Assert.Contains("PlayerMain.Hiz = 10", output);
         Assert.DoesNotContain("scene 4", output);
     }
@@ -453,12 +453,12 @@ show RockRigid
 show TntWarn
 step 150
 show TntWarn");
-        Assert.Contains("BOSS: tag Untagged, layer BOSS, active true", output);
-        Assert.Contains("PressButtonForBOSS: tag Untagged, layer Default, active true", output);
-        Assert.Contains("BossStone: tag Untagged, layer Default, active true", output);
-        Assert.Contains("BossRopes: tag Untagged, layer Default, active false", output);
+        Assert.Contains("BOSS: active true", output);
+        Assert.Contains("PressButtonForBOSS: active true", output);
+        Assert.Contains("BossStone: active true", output);
+        Assert.Contains("BossRopes: active false", output);
         Assert.Contains("TNTObject: Animator enabled true", output);
-        Assert.Contains("RockRigid: tag Untagged, layer Default, active true", output);
+        Assert.Contains("RockRigid: active true", output);
         Assert.Contains("TntWarn: Rigidbody2D velocity (0, 0), gravityScale 2, mass 1", output);
         Assert.Contains("no object named TntWarn", output);
     }
@@ -467,10 +467,10 @@ show TntWarn");
     public void OnPressDropsTheStoneButLeavesTntWarn()
     {
         string output = Play.Run("load 3\nstep\nsend Player OnPress\nstep 200\nshow BossStone\nshow BossRopes\nshow TNTObject\nshow RockRigid\nshow TntWarn");
-        Assert.Contains("BossStone: tag Untagged, layer Default, active true", output);
-        Assert.Contains("BossRopes: tag Untagged, layer Default, active false", output);
+        Assert.Contains("BossStone: active true", output);
+        Assert.Contains("BossRopes: active false", output);
         Assert.Contains("TNTObject: Animator enabled true", output);
-        Assert.Contains("RockRigid: tag Untagged, layer Default, active true", output);
+        Assert.Contains("RockRigid: active true", output);
         Assert.Contains("TntWarn: components Transform, Animator, Collider2D\n", output);
     }
 
@@ -532,9 +532,9 @@ show BirdsSecondsSection
 leave Player ok
 step
 show BirdsSecondsSection");
-        Assert.Contains("BirdsFirstSection: tag Untagged, layer Default, active true", output);
-        Assert.Contains("BirdsSecondsSection: tag Untagged, layer Default, active false", output);
-        Assert.Contains("BirdsSecondsSection: tag Untagged, layer Default, active true", output);
+        Assert.Contains("BirdsFirstSection: active true", output);
+        Assert.Contains("BirdsSecondsSection: active false", output);
+        Assert.Contains("BirdsSecondsSection: active true", output);
     }
 
     [Fact]
@@ -549,7 +549,7 @@ show BirdsSecondsSection");
     {
         string output = Play.Run("load 3\nspawn tree tag=WarningTree trigger\ntouch Player tree\nstep\nshow JoystickWarn\nshow TapToJumpWarn\npress JUMP\nstep\nshow TapToJumpWarn");
         Assert.Contains("no object named JoystickWarn", output);
-        Assert.Contains("TapToJumpWarn: tag", output);
+        Assert.Contains("TapToJumpWarn: active", output);
         Assert.Contains("no object named TapToJumpWarn", output);
     }
 

@@ -40,7 +40,7 @@ namespace UnityEngine
             get { return frame * (double)FrameTime; }
         }
 
-        /// <summary>Empties the scene for the build index that is loaded next.</summary>
+        /// <summary>Empties the scene, and lets go of the input, for the build index that is loaded next.</summary>
         public static void BeginScene(int index)
         {
             foreach (GameObject o in scene)
@@ -53,6 +53,8 @@ namespace UnityEngine
             contacts.Clear();
             contactChanges.Clear();
             loadAsked = null;
+            Input.held.Clear();
+            Input.axes.Clear();
             Application.loadedLevel = index;
         }
 
