@@ -268,6 +268,7 @@ namespace UnityEngine
                 {
                     Contact c = change.Key;
                     c.Trigger = c.A.isTrigger || c.B.isTrigger;
+                    c.Bodies = new[] { c.A.GetComponent<Rigidbody2D>(), c.B.GetComponent<Rigidbody2D>() };
                     contacts.Add(c);
                     begun.Add(c);
                     c.Message("Enter");
@@ -366,10 +367,17 @@ namespace UnityEngine
             public Collider2D A;
             public Collider2D B;
             public bool Trigger;
+            public Rigidbody2D[] Bodies = new Rigidbody2D[0];
 
+            /// <summary>Ends, as in the engine, when either side is destroyed, hidden, or loses its collider or
+            /// the Rigidbody2D it had, whose removal rebuilds its colliders.</summary>
             public bool Live
             {
-                get { return A != null && B != null && A.enabled && B.enabled && Host.Live(A) && Host.Live(B); }
+                get
+                {
+                    return A != null && B != null && A.enabled && B.enabled && Host.Live(A) && Host.Live(B)
+                        && Bodies.All(b => b == null || !b.destroyed);
+                }
             }
 
             public bool Is(Contact other)
