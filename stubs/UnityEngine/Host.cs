@@ -37,7 +37,7 @@ namespace UnityEngine
 
         internal static double Now
         {
-            get { return frame * (double)FrameTime; }
+            get { return frame * 0.02; }
         }
 
         /// <summary>Empties the scene, and lets go of the input, for the build index that is loaded next.</summary>
