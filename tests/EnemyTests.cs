@@ -141,12 +141,13 @@ show p");
     [Fact]
     public void SpaceTogglesTheRainAndItsSounds()
     {
-        string output = Play.Run("load 3\nstep\nspawn rain DemoScriptStartRainOnSpaceBar\nstep\npress Space\nstep\nshow RainScript\nstep 300\nshow RainScript\npress Space\nstep\nshow RainScript");
+        string output = Play.Run("load 3\nstep\nspawn rain DemoScriptStartRainOnSpaceBar\nstep\npress Space\nstep\nshow RainScript\nstep 300\nshow RainScript\npress Space\nstep\nshow RainScript\nstep 4500\nshow RainScript");
         Assert.Contains("BaseRainScript.RainIntensity = 1", output);
         Assert.Contains("BaseRainScript.EnableWind = true", output);
         Assert.Contains("RainScript: AudioSource playing true, volume 0.02", output);
         Assert.Contains("BaseRainScript.RainIntensity = 0", output);
         Assert.Contains("BaseRainScript.EnableWind = false", output);
+        Assert.EndsWith("RainScript: AudioSource playing false, volume 0\nRainScript: AudioSource playing false, volume 0\n", output);
         string none = Play.Run("load 3\nstep\nspawn rain DemoScriptStartRainOnSpaceBar\nset rain.RainScript null\nstep\npress Space\nstep\nshow RainScript");
         Assert.Contains("BaseRainScript.RainIntensity = 0", none);
         Assert.Contains("BaseRainScript.EnableWind = true", none);
