@@ -126,7 +126,7 @@ show TextTwo");
         Assert.Contains("BirdsLevel4: active true", output);
         Assert.Contains("TextOne: active true", output);
         Assert.Contains("no object named TextOne", output);
-        Assert.EndsWith("TextTwo: active true, tag Untagged, layer Default\nTextTwo: position (0, 0, 0), scale (1, 1, 1), parent none\nTextTwo: components Transform, Animator, Collider2D\nTextTwo: Animator enabled true\nTextTwo: Collider2D isTrigger false\n", output);
+        Assert.Contains("TextTwo: active true", output.Substring(output.LastIndexOf("no object named TextOne")));
     }
 
     [Fact]

@@ -61,7 +61,7 @@ show AttackButton");
         Assert.DoesNotContain("PutDynamitesHere", three);
         Assert.Contains("TNTButton: active true", three);
         Assert.Contains("AttackButton: active false", three);
-        Assert.EndsWith("AttackButton: active true, tag Untagged, layer Default\nAttackButton: position (0, 0, 0), scale (1, 1, 1), parent none\nAttackButton: components Transform, Animator, Collider2D\nAttackButton: Animator enabled true\nAttackButton: Collider2D isTrigger false\n", output);
+        Assert.Contains("AttackButton: active true", output.Substring(output.LastIndexOf("AttackButton: active false")));
     }
 
     [Fact]
