@@ -95,7 +95,7 @@ public class PlayerMain_Level2 : MonoBehaviour
 
         //Button On-OFF Config
         ButtonConfigs();
-        //Boss Die, once it is awake
+        //Boss Die
         if (PlayerMainScript.CurrentHealth == 0 && BossEnemy.activeSelf)
         {
             FindObjectOfType<MainEnemy>().GetComponent<Animator>().SetTrigger("BossDie");
