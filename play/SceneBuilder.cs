@@ -25,7 +25,7 @@ public static class SceneBuilder
 
     private static readonly Assembly Scripts = typeof(PlayerMain).Assembly;
 
-    /// <summary>Loads a build index and says which; false where no script of this project is in it.</summary>
+    /// <summary>Loads a build index: a level is built, any other index stays empty (false).</summary>
     public static bool Load(int index)
     {
         Host.BeginScene(index);
