@@ -298,7 +298,7 @@ namespace UnityEngine
         {
             foreach (Routine r in routines.ToList())
             {
-                if (r.Owner.destroyed || !Live(r.Owner))
+                if (!Live(r.Owner))
                 {
                     routines.Remove(r);
                 }
