@@ -301,7 +301,7 @@ public class PlayerMain : MonoBehaviour
                 
                 TntWarn.AddComponent<Rigidbody2D>().gravityScale = 2;
                 
-                TntWarn.AddComponent<Rigidbody2D>().mass = 2;
+                TntWarn.GetComponent<Rigidbody2D>().mass = 2;
                 Destroy(TntWarn, 3);
           
             

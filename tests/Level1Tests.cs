@@ -459,7 +459,8 @@ show TntWarn");
         Assert.Contains("BossRopes: active false", output);
         Assert.Contains("TNTObject: Animator enabled true", output);
         Assert.Contains("RockRigid: active true", output);
-        Assert.Contains("TntWarn: Rigidbody2D velocity (0, 0), gravityScale 2, mass 1", output);
+        Assert.Contains("TntWarn: components Transform, Animator, Collider2D, Rigidbody2D\n", output);
+        Assert.Contains("TntWarn: Rigidbody2D velocity (0, 0), gravityScale 2, mass 2", output);
         Assert.Contains("no object named TntWarn", output);
     }
 
