@@ -116,7 +116,7 @@ public class Interpreter
         {
             return (T)Convert.ChangeType(text, typeof(T), Invariant);
         }
-        catch (FormatException)
+        catch (Exception e) when (e is FormatException || e is OverflowException)
         {
             throw new Misread("not a number: " + text);
         }
@@ -259,7 +259,7 @@ public class Interpreter
         {
             return Convert.ChangeType(text, type, Invariant);
         }
-        catch (Exception e) when (e is FormatException || e is InvalidCastException)
+        catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
         {
             throw new Misread("not a " + type.Name + ": " + text);
         }
