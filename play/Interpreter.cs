@@ -18,6 +18,7 @@ public class Interpreter
         this.output = output;
         Host.Log = output.WriteLine;
         Host.LoadScene = Load;
+        Host.ResetClock();
     }
 
     public void Load(int index)

@@ -40,6 +40,12 @@ namespace UnityEngine
             get { return frame * 0.02; }
         }
 
+        /// <summary>A new game's clock starts at 0 s, as the engine's Time.time counts from the game's start.</summary>
+        public static void ResetClock()
+        {
+            frame = 0;
+        }
+
         /// <summary>Empties the scene, and lets go of the input, for the build index that is loaded next.</summary>
         public static void BeginScene(int index)
         {
