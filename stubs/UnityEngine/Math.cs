@@ -96,12 +96,9 @@ namespace UnityEngine
             return Math.Abs(f);
         }
 
-        /// <summary>A result too small to be a normal float is flushed to zero, as on the devices that the engine's
-        /// players run on, so that a fade toward zero ends there.</summary>
         public static float Lerp(float a, float b, float t)
         {
-            float value = a + (b - a) * Math.Clamp(t, 0f, 1f);
-            return float.IsSubnormal(value) ? 0f : value;
+            return a + (b - a) * Math.Clamp(t, 0f, 1f);
         }
     }
 

@@ -46,6 +46,11 @@ namespace DigitalRuby.RainMaker
                 // Each frame closes a deltaTime share of the gap. For example, going from 0 toward
                 // 1 with deltaTime 0.02 gives 0.02, then 0.0396.
                 float newVolume = Mathf.Lerp(AudioSource.volume, TargetVolume, Time.deltaTime);
+                // The gap only shrinks and never closes, so a fade out ends below a thousandth.
+                if (TargetVolume == 0.0f && newVolume < 0.001f)
+                {
+                    newVolume = 0.0f;
+                }
                 AudioSource.volume = newVolume;
                 if (newVolume == 0.0f)
                 {
