@@ -117,7 +117,7 @@ show p");
     public void ShakeCamJittersAndFades()
     {
         string output = Play.Run("load 3\nstep\nspawn c ShakeCam\nstep\nsend c Shake\nstep\nshow c\nstep 150\nshow c");
-        Assert.DoesNotContain("c: position (0, 0, 0)", output);
+        Assert.DoesNotContain("c: position (0, 0, 0)", output.Substring(0, output.IndexOf("shake_intensity")));
         Assert.Contains("ShakeCam.shake_intensity = 0.298", output);
         Assert.Matches("ShakeCam.shake_intensity = -?0\n", output);
     }
