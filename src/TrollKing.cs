@@ -7,6 +7,7 @@ public class TrollKing : MonoBehaviour
     private Collider2D KingCollider;
     private Animator KingAnim;
     private int Health;
+    private bool Dead;
     public float Speed;
     public GameObject Opal;
 
@@ -27,8 +28,9 @@ public class TrollKing : MonoBehaviour
     {
         gameObject.transform.position += Vector3.right * Speed * Time.fixedDeltaTime;
 
-        if (Health <= 0)
+        if (Health <= 0 && !Dead)
         {
+            Dead = true;
             KingAnim.SetTrigger("BossDead");
             Destroy(KingCollider);
             Destroy(KingRigidbody, 0.5f);
