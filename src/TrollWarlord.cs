@@ -33,12 +33,12 @@ public class TrollWarlord : MonoBehaviour
     void FixedUpdate()
     {
 
-        if (TrollHealth > 20)
+        if (TrollHealth > 20 && Speed > 0)
         {
             transform.position += Vector3.left * 7.5f * Time.fixedDeltaTime;
         }
 
-        if (TrollHealth == 0)
+        if (TrollHealth == 0 && !TrollDead)
         {
 
             TrollAnim.SetTrigger("TrollDead");
