@@ -17,6 +17,7 @@ public class Player : MonoBehaviour
     [SerializeField] float ziplamaKuvveti;
     public bool zipla;
     public bool Grounded;
+    bool ziplaBasildi;
 
     void Start()
     {
@@ -27,6 +28,16 @@ public class Player : MonoBehaviour
         MyCollider = GetComponent<Collider2D>();
 
         
+    }
+
+    void Update()
+    {
+        // A press lasts one rendered frame, which may have no physics step or several; it is kept
+        // here until the next physics step takes it.
+        if (CrossPlatformInputManager.GetButtonDown("Jump"))
+        {
+            ziplaBasildi = true;
+        }
     }
 
     void FixedUpdate()
@@ -42,7 +53,7 @@ public class Player : MonoBehaviour
 
     void Kontroller()
     {
-        if((CrossPlatformInputManager.GetButtonDown("Jump") )&& Grounded)
+        if(ziplaBasildi && Grounded)
         {
             zipla = true;
         }
@@ -50,6 +61,7 @@ public class Player : MonoBehaviour
         {
             zipla = false;
         }
+        ziplaBasildi = false;
     }
 
     void TemelHareketler(float yatay)

@@ -96,7 +96,7 @@ axis Horizontal 1
 step
 show p
 press Jump
-step
+step 2
 show p
 axis Horizontal -1
 step
