@@ -186,20 +186,20 @@ public class PlayerMain : MonoBehaviour
         text6.SetActive(false);
         BirdsFirstSection.SetActive(false);
         BirdsSecondsSection.SetActive(false);
-        MainBackMusic = GetComponent<AudioSource>();
-        KosmaSes = GetComponent<AudioSource>();
+        if (MainBackMusic == null) MainBackMusic = GetComponent<AudioSource>();
+        if (KosmaSes == null) KosmaSes = GetComponent<AudioSource>();
         havadaSes = false;
 
-        OkumaSes = GetComponent<AudioSource>();
-        OkumaSes2 = GetComponent<AudioSource>();
-        OkSes = GetComponent<AudioSource>();
-        DamageSes = GetComponent<AudioSource>();
-        IskeleSes = GetComponent<AudioSource>();
+        if (OkumaSes == null) OkumaSes = GetComponent<AudioSource>();
+        if (OkumaSes2 == null) OkumaSes2 = GetComponent<AudioSource>();
+        if (OkSes == null) OkSes = GetComponent<AudioSource>();
+        if (DamageSes == null) DamageSes = GetComponent<AudioSource>();
+        if (IskeleSes == null) IskeleSes = GetComponent<AudioSource>();
 
        
-        BlastSes = GetComponent<AudioSource>();
-        CoinSes = GetComponent<AudioSource>();
-        ItemTakenSes = GetComponent<AudioSource>();
+        if (BlastSes == null) BlastSes = GetComponent<AudioSource>();
+        if (CoinSes == null) CoinSes = GetComponent<AudioSource>();
+        if (ItemTakenSes == null) ItemTakenSes = GetComponent<AudioSource>();
 
         TryAgainLevel1.SetActive(false);
         TrollEnemy = GetComponentInParent<TrollWarlord>();

@@ -64,7 +64,7 @@ public class PlayerMain_Level3 : MonoBehaviour
         TextFinish.SetActive(false);
 
         //Sesler
-        ItemTakenSes = GetComponent<AudioSource>();
+        if (ItemTakenSes == null) ItemTakenSes = GetComponent<AudioSource>();
         TryAgainLevel3.SetActive(false);
     }
     private void Update()

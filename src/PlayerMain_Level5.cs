@@ -105,10 +105,9 @@ public class PlayerMain_Level5 : MonoBehaviour
 	    Text4.SetActive(false);
 	    Text5.SetActive(false);
 
-        // Both audio fields are overwritten here with the AudioSource on this object, replacing
-        // any inspector assignment.
-        EndMusic = GetComponent<AudioSource>();
-        Kayıt = GetComponent<AudioSource>();
+        // An audio field left empty in the inspector takes the AudioSource on this object.
+        if (EndMusic == null) EndMusic = GetComponent<AudioSource>();
+        if (Kayıt == null) Kayıt = GetComponent<AudioSource>();
     } 
 
     private void FixedUpdate()

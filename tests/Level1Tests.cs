@@ -95,13 +95,14 @@ touch Player coin
 step
 show Player
 show GoldText
+show CoinSes
 show coin
 touch Player coin2
 step
 show GoldText");
         Assert.Contains("PlayerMain.Skor = 1", output);
         Assert.Contains("GoldText: Text \"1\"", output);
-        Assert.Contains("Player: AudioSource playing true", output);
+        Assert.Contains("CoinSes: AudioSource playing true", output);
         Assert.Contains("no object named coin", output);
         Assert.Contains("GoldText: Text \"2\"", output);
     }
@@ -262,13 +263,13 @@ spawn sign tag=Text1 trigger
 touch Player sign
 step
 show text1
-show Player
+show OkumaSes
 step 499
 show text1
 step
 show text1");
         Assert.Contains("text1: active true", output);
-        Assert.Contains("Player: AudioSource playing true", output);
+        Assert.Contains("OkumaSes: AudioSource playing true", output);
         Assert.Contains("no object named text1", output);
         Assert.Equal(2, output.Split("text1: active").Length - 1);
     }

@@ -98,7 +98,8 @@ step
 press Level5TNT
 step
 show
-show Player
+show MainBackMusic
+show EndMusic
 show Level5Back
 show TotalCastle
 step 374
@@ -112,7 +113,8 @@ step");
         Assert.Contains("Text5: shown", output);
         Assert.Contains("Mage3: shown", output);
         Assert.Contains("MageLight: shown", output);
-        Assert.Contains("Player: AudioSource playing true", output);
+        Assert.Contains("MainBackMusic: AudioSource playing false", output);
+        Assert.Contains("EndMusic: AudioSource playing true", output);
         Assert.Contains("Level5Back: position (0, 0, 0), scale (5, 5, 5)", output);
         Assert.Contains("TotalCastle: Rigidbody2D velocity (0, 0), gravityScale 1, mass 0.5", output);
         Assert.Contains("no object named TotalCastle", output);
