@@ -153,7 +153,10 @@ public class PlayerMain : MonoBehaviour
         BoneStick2.GetComponent<FollowPath>().speed = 0.0f;
         BoneStick3.GetComponent<FollowPath>().speed = 0.0f;
         BoneStick4.GetComponent<FollowPath>().speed = 0.0f;
-        ArrowText = GetComponent<UnityEngine.UI.Text>();
+        if (GetComponent<UnityEngine.UI.Text>() != null)
+        {
+            ArrowText = GetComponent<UnityEngine.UI.Text>();
+        }
         ArrowForShot = false;
         atak = false;
         if (Application.loadedLevel == 3)

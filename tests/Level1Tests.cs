@@ -15,6 +15,7 @@ public class Level1Tests
         Assert.Contains("TryAgainLevel1: active false", output);
         Assert.Contains("BOSS: active false, tag Untagged, layer BOSS", output);
         Assert.Contains("text1: active false", output);
+        Play.Run("load 3\nspawn p PlayerMain\nstep 2"); // a player with no Text keeps its ArrowText
     }
 
     [Fact]
