@@ -1109,7 +1109,7 @@ public class PlayerMain : MonoBehaviour
         }
         if (collision.gameObject.tag == "BoneStickNew2")
         {
-            collision.gameObject.transform.parent = null;
+            transform.parent = null;
         }
 
     }

@@ -496,6 +496,7 @@ show Player");
         Assert.Contains("BoneStick2: position (0.12, 0, 0)", output);
         Assert.Contains("parent none", output);
         Assert.Contains("PlayerMain.Grounded = false", output);
+        Assert.Contains("parent none", Play.Run("load 3\nstep\nspawn n tag=BoneStickNew2\ntouch Player n\nstep 2\nleave Player n\nstep\nshow Player"));
     }
 
     [Fact]
