@@ -302,7 +302,8 @@ public class PlayerMain : MonoBehaviour
             
                 
                 
-                TntWarn.AddComponent<Rigidbody2D>().gravityScale = 2;
+                if (TntWarn.GetComponent<Rigidbody2D>() == null) TntWarn.AddComponent<Rigidbody2D>();
+                TntWarn.GetComponent<Rigidbody2D>().gravityScale = 2;
                 
                 TntWarn.GetComponent<Rigidbody2D>().mass = 2;
                 Destroy(TntWarn, 3);

@@ -149,7 +149,8 @@ public class PlayerMain_Level5 : MonoBehaviour
             
             // Adding a Rigidbody2D hands the castle to physics so gravity pulls it down; it is
             // destroyed 7.5 seconds later.
-            Rigidbody2D castleBody = TotalCastle.AddComponent<Rigidbody2D>();
+            if (TotalCastle.GetComponent<Rigidbody2D>() == null) TotalCastle.AddComponent<Rigidbody2D>();
+            Rigidbody2D castleBody = TotalCastle.GetComponent<Rigidbody2D>();
             castleBody.gravityScale = 1f;
             castleBody.mass = 0.5f;
             Destroy(TotalCastle,7.5f);

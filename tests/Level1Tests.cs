@@ -448,6 +448,10 @@ show BOSS
 show PressButtonForBOSS
 press PressBOSS
 step
+release PressBOSS
+step
+press PressBOSS
+step
 show BossStone
 show BossRopes
 show TNTObject
