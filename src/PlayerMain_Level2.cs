@@ -35,6 +35,8 @@ public class PlayerMain_Level2 : MonoBehaviour
     //try Again
     public GameObject Level2TryAgain;
 
+    bool bombBasildi;
+
     void Start()
     {
         //Camera Size
@@ -72,6 +74,15 @@ public class PlayerMain_Level2 : MonoBehaviour
         Level2TryAgain.SetActive(false);
     }
 
+
+    void Update()
+    {
+        //A press lasts one rendered frame; it waits here for the next physics step
+        if (CrossPlatformInputManager.GetButtonDown("BombTNT"))
+        {
+            bombBasildi = true;
+        }
+    }
 
     void FixedUpdate()
     {
@@ -319,8 +330,9 @@ public class PlayerMain_Level2 : MonoBehaviour
     void ButtonConfigs()
     {
         //Use Dynamite Stuff
-        if (CrossPlatformInputManager.GetButtonDown("BombTNT"))
+        if (bombBasildi)
         {
+            bombBasildi = false;
             blastanim.SetActive(true);
             Destroy(blastanim, 0.7f);
             Destroy(Mine2ForDestroy);

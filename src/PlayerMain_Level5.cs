@@ -3,8 +3,8 @@
  * button from the parent PlayerMain found in Start, so Start must run before anything else. Start
  * resets the scene to its opening state. OnTriggerEnter2D turns trigger touches into progress: it
  * consumes dynamite pickups, spawns enemies and marks the charge ready. OnTriggerStay2D and
- * OnTriggerExit2D then swap the attack button and the TNT button. FixedUpdate polls the TNT button
- * and runs the ending, whose TheEnd coroutine reloads build index 0 after 45 seconds.
+ * OnTriggerExit2D then swap the attack button and the TNT button. Update polls the TNT button once a
+ * rendered frame and runs the ending, whose TheEnd coroutine reloads build index 0 after 45 seconds.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -19,7 +19,7 @@ public class PlayerMain_Level5 : MonoBehaviour
 
     /// <summary>
     /// Set in Start from the parent; every other method dereferences it, so a missing PlayerMain
-    /// throws on the first physics step.
+    /// throws on the first frame.
     /// </summary>
     PlayerMain MainPlayerScript;
     /// <summary>
@@ -110,7 +110,7 @@ public class PlayerMain_Level5 : MonoBehaviour
         if (Kayıt == null) Kayıt = GetComponent<AudioSource>();
     } 
 
-    private void FixedUpdate()
+    private void Update()
     {
 
 
@@ -274,7 +274,7 @@ public class PlayerMain_Level5 : MonoBehaviour
     }
     /// <summary>
     /// While overlapping the TNT object with the charge ready, the TNT button replaces the attack
-    /// button; before that, standing there does nothing.
+    /// button; before that, and once the TNT button is gone, standing there does nothing.
     /// </summary>
     void OnTriggerStay2D(Collider2D other)
 	{

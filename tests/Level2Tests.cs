@@ -28,7 +28,7 @@ touch Player m2
 step
 show
 press BombTNT
-step
+step 2
 show
 step 35
 show blastanim
