@@ -1149,7 +1149,7 @@ public class PlayerMain : MonoBehaviour
             Health[1].enabled = true;
             Health[0].enabled = false;
         }
-        if (CurrentHealth == 0)
+        if (CurrentHealth <= 0)
         {
             Health[3].enabled = false;
             Health[4].enabled = false;

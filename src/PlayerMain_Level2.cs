@@ -107,7 +107,7 @@ public class PlayerMain_Level2 : MonoBehaviour
         //Button On-OFF Config
         ButtonConfigs();
         //Boss Die
-        if (PlayerMainScript.CurrentHealth == 0 && BossEnemy.activeSelf)
+        if (PlayerMainScript.CurrentHealth <= 0 && BossEnemy.activeSelf)
         {
             FindObjectOfType<MainEnemy>().GetComponent<Animator>().SetTrigger("BossDie");
             FindObjectOfType<MainEnemy>().GetComponent<AudioSource>().Stop();
@@ -370,7 +370,7 @@ public class PlayerMain_Level2 : MonoBehaviour
 
     public void AfterDie()
     {
-        if (PlayerMainScript.CurrentHealth == 0)
+        if (PlayerMainScript.CurrentHealth <= 0)
         {
             Level2TryAgain.SetActive(true);
             Destroy(AttackButton);
