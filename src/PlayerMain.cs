@@ -615,7 +615,7 @@ public class PlayerMain : MonoBehaviour
             myAnimator.ResetTrigger("Chain1");
             myAnimator.SetTrigger("Chain2");
         }
-        else
+        else if (other.gameObject.tag != "Chain1")
         {
             myAnimator.SetTrigger("Chain1");
             zincir = false;
@@ -1061,7 +1061,7 @@ public class PlayerMain : MonoBehaviour
             myAnimator.SetLayerWeight(1, 1);
             myAnimator.SetTrigger("Chain1");
         }
-        else
+        else if (collision.gameObject.tag != "Chain1")
         {
             myAnimator.ResetTrigger("Chain1");
             zincir = false;

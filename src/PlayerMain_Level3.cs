@@ -223,7 +223,7 @@ public class PlayerMain_Level3 : MonoBehaviour
         {
             PlayerMainScript.GetComponent<Rigidbody2D>().gravityScale = 10f;
         }
-        else
+        else if (other.gameObject.tag != "Chain1" && other.gameObject.tag != "Chain2")
         {
             PlayerMainScript.GetComponent<Rigidbody2D>().gravityScale = 5f;
         }

@@ -108,7 +108,7 @@ spawn down tag=ChainDown trigger
 touch Player down
 step 2
 show Player");
-        Assert.Contains("Player: Rigidbody2D velocity (1, 2)", output);
+        Assert.Contains("Player: Rigidbody2D velocity (1, 2), gravityScale 1.5", output);
         Assert.Contains("Player: Rigidbody2D velocity (1, 4)", output);
         Assert.Contains("gravityScale 10", output);
     }
