@@ -176,7 +176,7 @@ public class PlayerMain_Level5 : MonoBehaviour
             MageLight.SetActive(true);
             MageLight.SetActive(true);
         }
-        // Checked every physics step, so the retry panel appears as soon as health hits 0 or Dead
+        // Checked every frame, so the retry panel appears as soon as health hits 0 or Dead
         // is set; nothing here hides it again.
         if (MainPlayerScript.CurrentHealth == 0 || MainPlayerScript.Dead)
 	    {
