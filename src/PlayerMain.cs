@@ -236,7 +236,7 @@ public class PlayerMain : MonoBehaviour
     private void MixedAdjustments2()
     {
 
-        if(MyRigidBody.velocity.x == 0)
+        if(MyRigidBody != null && MyRigidBody.velocity.x == 0)
         {
             KosmaSes.Stop();
         }
@@ -258,7 +258,7 @@ public class PlayerMain : MonoBehaviour
                 Grounded = false;
 
                 Hiz = 0;
-                MyRigidBody.AddForce(new Vector2(0, 0));
+                if (MyRigidBody != null) MyRigidBody.AddForce(new Vector2(0, 0));
 
             }
        
@@ -325,18 +325,18 @@ public class PlayerMain : MonoBehaviour
         }
 		
 		
-		if (PressButton.activeSelf)
+		if (PressButton != null && PressButton.activeSelf)
         {
             AttackButton.SetActive(false);
         }
 		
-		if (PressButtonForBOSS.activeSelf)
+		if (PressButtonForBOSS != null && PressButtonForBOSS.activeSelf)
         {
             AttackButton.SetActive(false);
             AttackButton.SetActive(false);
         }
 		
-		if (PressButtonForBOSS.activeSelf)
+		if (PressButtonForBOSS != null && PressButtonForBOSS.activeSelf)
         {
             AttackButton.SetActive(false);
             AttackButton.SetActive(false);
@@ -407,11 +407,11 @@ public class PlayerMain : MonoBehaviour
                     myAnimator.SetBool("OkFirlat", false);
                     atak = false;
                 }
-                if (ArrowLeft > 0)
+                if (AttackButton != null && ArrowLeft > 0)
                 {
                     AttackButton.SetActive(true);
                 }
-                else
+                else if (AttackButton != null)
                 {
                     AttackButton.SetActive(false);
                 }
@@ -419,7 +419,7 @@ public class PlayerMain : MonoBehaviour
         {
             OkSes.Play();
         }
-                MyRigidBody.velocity = new Vector2(yatay * Hiz, MyRigidBody.velocity.y);
+                if (MyRigidBody != null) MyRigidBody.velocity = new Vector2(yatay * Hiz, MyRigidBody.velocity.y);
 
                 myAnimator.SetFloat("KarakterHizi", Mathf.Abs(yatay));
 
@@ -474,27 +474,27 @@ public class PlayerMain : MonoBehaviour
             Destroy(Opal);
             ItemTakenSes.Play();
         }
-        if (other.gameObject.tag == "Text1")
+        if (other.gameObject.tag == "Text1" && text1 != null)
         {
             text1.SetActive(true);
             Destroy(text1,10);
             OkumaSes.Play();
         }
-        if (other.gameObject.tag == "Text3")
+        if (other.gameObject.tag == "Text3" && text3 != null)
         {
             text3.SetActive(true);
             Destroy(text3,10);
             OkumaSes2.Play();
         }
 
-        if (other.gameObject.tag == "Text2")
+        if (other.gameObject.tag == "Text2" && text2 != null)
         {
 
             text2.SetActive(true);
             Destroy(text2, 10);
             OkumaSes.Play();
         }
-        if (other.gameObject.tag == "Text4")
+        if (other.gameObject.tag == "Text4" && text4 != null)
         {
 
             text4.SetActive(true);
@@ -503,14 +503,14 @@ public class PlayerMain : MonoBehaviour
             StartCoroutine("WaitForCameraActionMinus");
         }
 
-        if (other.gameObject.tag == "Text5")
+        if (other.gameObject.tag == "Text5" && text5 != null)
         {
 
             text5.SetActive(true);
             Destroy(text5, 10);
             OkumaSes.Play();
         }
-        if (other.gameObject.tag == "Text6" && OpalTaken.activeSelf == true)
+        if (other.gameObject.tag == "Text6" && OpalTaken.activeSelf == true && text6 != null)
         {
 
             text6.SetActive(true);
@@ -728,13 +728,13 @@ public class PlayerMain : MonoBehaviour
     }
     void OnTriggerStay2D(Collider2D other)
     {
-        if (other.gameObject.tag == "HealthWoman" && Skor >= 20 && Wine.activeSelf == true)
+        if (other.gameObject.tag == "HealthWoman" && Skor >= 20 && Wine != null && Wine.activeSelf == true)
         {
-            Text7.SetActive(true);
-            BuyWineButton.SetActive(true);
-            DontBuyWine.SetActive(true);
+            if (Text7 != null) Text7.SetActive(true);
+            if (BuyWineButton != null) BuyWineButton.SetActive(true);
+            if (DontBuyWine != null) DontBuyWine.SetActive(true);
             JumpButton.SetActive(false);
-            Text8.SetActive(false);
+            if (Text8 != null) Text8.SetActive(false);
             Destroy(Text7, 10);
             Destroy(BuyWineButton, 20);
             Destroy(DontBuyWine, 10);
@@ -742,7 +742,7 @@ public class PlayerMain : MonoBehaviour
         }
         else
         {
-            BuyWineButton.SetActive(false);
+            if (BuyWineButton != null) BuyWineButton.SetActive(false);
             JumpButton.SetActive(true);
         }
         if (other.gameObject.tag == "ChainUp" && Grounded == false)
@@ -1539,7 +1539,7 @@ public class PlayerMain : MonoBehaviour
 
 
 
-        if (BuyWineButton.activeSelf == true)
+        if (BuyWineButton != null && BuyWineButton.activeSelf == true)
         {
             JumpButton.SetActive(false);
         }
@@ -1548,7 +1548,7 @@ public class PlayerMain : MonoBehaviour
             
             JumpButton.SetActive(true);
         }
-        if (DontBuyWine.activeSelf == true)
+        if (DontBuyWine != null && DontBuyWine.activeSelf == true)
         {
             JumpButton.SetActive(false);
         }

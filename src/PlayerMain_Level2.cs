@@ -98,7 +98,7 @@ public class PlayerMain_Level2 : MonoBehaviour
  
 
         //Disabling Second JumpButton
-        if (TNTButton.activeSelf == true && PlayerMainScript.JumpButton.activeSelf == true)
+        if (TNTButton != null && TNTButton.activeSelf == true && PlayerMainScript.JumpButton.activeSelf == true)
         {
             PlayerMainScript.AttackButton.SetActive(false);
             PlayerMainScript.JumpButton.SetActive(false);
@@ -196,7 +196,7 @@ public class PlayerMain_Level2 : MonoBehaviour
 
         }
         //Text Level2
-        if (other.gameObject.tag == "Text1")
+        if (other.gameObject.tag == "Text1" && text1 != null)
         {
             text1.SetActive(true);
             Destroy(text1, 10f);
@@ -204,7 +204,7 @@ public class PlayerMain_Level2 : MonoBehaviour
             PlayerMainScript.OkumaSes.Play();
         }
 
-        if (other.gameObject.tag == "Text3")
+        if (other.gameObject.tag == "Text3" && text3 != null)
         {
             text3.SetActive(true);
             Destroy(text3, 10f);
@@ -212,7 +212,7 @@ public class PlayerMain_Level2 : MonoBehaviour
             PlayerMainScript.OkumaSes.Play();
         }
 
-        if (other.gameObject.tag == "Text2")
+        if (other.gameObject.tag == "Text2" && text2 != null)
         {
             text2.SetActive(true);
             Destroy(text2, 10f);
@@ -220,14 +220,14 @@ public class PlayerMain_Level2 : MonoBehaviour
             PlayerMainScript.OkumaSes2.Play();
         }
 
-        if (other.gameObject.tag == "Text4")
+        if (other.gameObject.tag == "Text4" && text4 != null)
         {
             text4.SetActive(true);
             Destroy(text4, 10f);
             PlayerMainScript.OkumaSes2.Play();
         }
 
-        if (other.gameObject.tag == "Text5")
+        if (other.gameObject.tag == "Text5" && text5 != null)
         {
             text5.SetActive(true);
             Destroy(text5, 10f);
@@ -235,7 +235,7 @@ public class PlayerMain_Level2 : MonoBehaviour
             PlayerMainScript.OkumaSes.Play();
         }
         //Text for Level2
-        if (other.gameObject.tag == "Text6")
+        if (other.gameObject.tag == "Text6" && text6 != null)
         {
             text6.SetActive(true);
             Destroy(text6, 10f);
@@ -260,7 +260,7 @@ public class PlayerMain_Level2 : MonoBehaviour
         //Level2 Text6 next level
         if (other.gameObject.tag == "Level3FinishText")
         {
-            text6.SetActive(true);
+            if (text6 != null) text6.SetActive(true);
             StartCoroutine("wait");
             this.gameObject.GetComponent<Animator>().SetTrigger("OkTrue");
             PlayerMainScript.Hiz = 0f;
@@ -291,17 +291,17 @@ public class PlayerMain_Level2 : MonoBehaviour
     private void OnTriggerStay2D(Collider2D other)
     {
         //Wine Woman Check Buy Interval
-        if (other.gameObject.tag == "HealthWoman" && PlayerMainScript.Skor >= 20 && PlayerMainScript.Wine.activeSelf == true)
+        if (other.gameObject.tag == "HealthWoman" && PlayerMainScript.Skor >= 20 && PlayerMainScript.Wine != null && PlayerMainScript.Wine.activeSelf == true)
         {
-            PlayerMainScript.BuyWineButton.SetActive(true);
-            PlayerMainScript.DontBuyWine.SetActive(true);
+            if (PlayerMainScript.BuyWineButton != null) PlayerMainScript.BuyWineButton.SetActive(true);
+            if (PlayerMainScript.DontBuyWine != null) PlayerMainScript.DontBuyWine.SetActive(true);
             PlayerMainScript.JumpButton.SetActive(false);
             Destroy(PlayerMainScript.BuyWineButton, 20f);
             Destroy(PlayerMainScript.DontBuyWine, 10f);
         }
         else
         {
-            PlayerMainScript.BuyWineButton.SetActive(false);
+            if (PlayerMainScript.BuyWineButton != null) PlayerMainScript.BuyWineButton.SetActive(false);
             PlayerMainScript.JumpButton.SetActive(true);
         }
 

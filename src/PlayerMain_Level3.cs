@@ -84,7 +84,7 @@ public class PlayerMain_Level3 : MonoBehaviour
             Destroy(TNT);
         }
         //Button Attack
-        if (PlayerMainScript.AttackButton.activeSelf == true)
+        if (BombButton != null && PlayerMainScript.AttackButton != null && PlayerMainScript.AttackButton.activeSelf == true)
         {
             BombButton.SetActive(false);
         }

@@ -128,7 +128,7 @@ public class PlayerMain_Level4 : MonoBehaviour
             Vortex.SetActive(true);
         }
 
-        if (other.gameObject.tag == "OgresForYeti" && Dynamite.activeSelf == true)
+        if (other.gameObject.tag == "OgresForYeti" && Dynamite != null && Dynamite.activeSelf == true)
         {
    
             Camera.main.orthographicSize = 12f;
@@ -164,7 +164,7 @@ public class PlayerMain_Level4 : MonoBehaviour
             }
 
             //Texts
-            if (other.gameObject.tag == "TextOne")
+            if (other.gameObject.tag == "TextOne" && TextOne != null)
             {
                 TextOne.SetActive(true);
                 Destroy(TextOne, 10f);

@@ -278,7 +278,7 @@ public class PlayerMain_Level5 : MonoBehaviour
     /// </summary>
     void OnTriggerStay2D(Collider2D other)
 	{
-	    if (other.gameObject.tag == "TNT" && DynamiteReady.activeSelf)
+	    if (other.gameObject.tag == "TNT" && DynamiteReady.activeSelf && TNTButton != null)
 	    {
 	        TNTButton.SetActive(true);
 	        MainPlayerScript.AttackButton.SetActive(false);
