@@ -88,7 +88,6 @@ public class PlayerMain : MonoBehaviour
     public UnityEngine.UI.Text GoldText;
     public bool zincir;
     public GameObject text1,text2,text3,text4,text5,text6;
-    private RigidbodyConstraints thisObject;
     private bool dieOnSky;
 
     public GameObject BirdsFirstSection,BirdsSecondsSection;
@@ -1183,8 +1182,6 @@ public class PlayerMain : MonoBehaviour
         originRotation = transform.rotation;
         shake_intensity = 0.3f;
         shake_decay = 0.002f;
-        gameObject.Equals(thisObject);
-        
     }
     public void OnClick()
     {

@@ -72,11 +72,6 @@ namespace UnityEngine
         }
     }
 
-    public enum RigidbodyConstraints
-    {
-        None = 0
-    }
-
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class SerializeField : Attribute
     {
