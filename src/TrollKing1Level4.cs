@@ -18,12 +18,6 @@ public class TrollKing1Level4 : MonoBehaviour
         KingAnim = GetComponent<Animator>();
         Health = 200;
         Speed = 5;
-        Vector3 temp = transform.lossyScale;
-        temp.x *= -1;
-        temp = transform.lossyScale;
-
-
-
     }
 
     // Update is called once per frame

@@ -197,19 +197,6 @@ namespace UnityEngine
             set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
         }
 
-        public Vector3 lossyScale
-        {
-            get
-            {
-                if (parentTransform == null)
-                {
-                    return localScale;
-                }
-                Vector3 p = parentTransform.lossyScale;
-                return new Vector3(p.x * localScale.x, p.y * localScale.y, p.z * localScale.z);
-            }
-        }
-
         /// <summary>Setting the parent keeps the world position, as in the engine.</summary>
         public Transform parent
         {
