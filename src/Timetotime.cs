@@ -6,7 +6,6 @@ public class Timetotime : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Timing = 0;
         Timing = Time.time;
     }
     // Update is called once per frame
