@@ -133,7 +133,7 @@ public class PlayerMain_Level5 : MonoBehaviour
             // The blast is shown, then removed after 0.75 s, and the TNT button is removed after
             // 0.5 s.
             Blast.SetActive(true);
-            MainPlayerScript.GetComponentInParent<PlayerMain>().Shake();
+            MainPlayerScript.Shake();
             MainPlayerScript.BlastSes.Play();
             Destroy(Blast,0.75f);
             Destroy(TNTButton,0.5f);
@@ -157,7 +157,7 @@ public class PlayerMain_Level5 : MonoBehaviour
             Destroy(Dynamite1);
             Destroy(Dynamite2);
             Destroy(Dynamite3);
-            MainPlayerScript.GetComponentInParent<PlayerMain>().Shake();
+            MainPlayerScript.Shake();
             MainPlayerScript.BlastSes.Play();
             Destroy(Blast,0.75f);
             Destroy(TNTButton,0.5f);
