@@ -347,7 +347,7 @@ public class PlayerMain : MonoBehaviour
 
         if (CrossPlatformInputManager.GetButtonUp("JUMP") || // down == up ? KontrolMetodu-Mobile-Joystick or Button
            CrossPlatformInputManager.GetButtonDown("JUMP") ||// down == up ? KontrolMetodu-Mobile-Joystick or Button
-            Input.GetKeyDown(KeyCode.W) && Grounded)// Grounded == Zeminde mi ? Klavye Tuþuna basýldýmý ve zeminde miyiz
+            Input.GetKeyDown(KeyCode.W) && Grounded)// Grounded == Zeminde mi ? Klavye Tuşuna basıldımı ve zeminde miyiz
         {
            Destroy(TapToJumpWarn);
             
@@ -427,7 +427,7 @@ public class PlayerMain : MonoBehaviour
         
     }
 
-    public void YonCevir(float yatay)//Bizi Farklý yöne Çeviren Fonksiyon
+    public void YonCevir(float yatay)//Bizi Farklı yöne Çeviren Fonksiyon
     {
         if (yatay > 0 && !sagaBak && !Dead || yatay < 0 && sagaBak && !Dead)
         {
