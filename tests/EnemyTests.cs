@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-/// <summary>The enemies and props (E.1 to E.12), spawned into level 1.</summary>
+/// <summary>The enemies and props, spawned into level 1.</summary>
 public class EnemyTests
 {
     /// <summary>Commands that shoot the target with arrows named prefix0, prefix1, ..., one a step.</summary>

@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>The jobs of level 1 (L1.1 to L1.23), each run through play's commands.</summary>
+/// <summary>The jobs of level 1, each run through play's commands.</summary>
 public class Level1Tests
 {
     [Fact]

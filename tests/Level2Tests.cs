@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>The jobs of level 2 (L2.1 to L2.7).</summary>
+/// <summary>The jobs of level 2.</summary>
 public class Level2Tests
 {
     [Fact]

@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>The jobs of level 3 (L3.1 to L3.7).</summary>
+/// <summary>The jobs of level 3.</summary>
 public class Level3Tests
 {
     [Fact]

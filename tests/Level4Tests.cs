@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>The jobs of level 4 (L4.1 to L4.7).</summary>
+/// <summary>The jobs of level 4.</summary>
 public class Level4Tests
 {
     [Fact]

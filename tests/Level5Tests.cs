@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>The jobs of level 5 (L5.1 to L5.6).</summary>
+/// <summary>The jobs of level 5.</summary>
 public class Level5Tests
 {
     [Fact]
